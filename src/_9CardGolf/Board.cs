@@ -99,7 +99,7 @@ namespace _9CardGolf
 		#region Game Actions
 		public void BeginNewGame()
 		{
-			Deck.DeckSize size = glbOptions.useJokers ? Deck.DeckSize.FIFTY_FOUR_CARD : Deck.DeckSize.FIFTY_TWO_CARD;
+			Deck.DeckSize size = glbOptions.useJokers ? Deck.DeckSize.WITH_JOKERS : Deck.DeckSize.WITHOUT_JOKERS;
 			myStockPile = new Deck(glbOptions.nbrDecks, Deck.DeckType.TYPE_STOCK, size, glbOptions.arrCardBacks);
 			myDiscardPile = new Deck(glbOptions.nbrDecks, Deck.DeckType.TYPE_DISCARD, size, glbOptions.arrCardBacks);
 			myStockPile.arrCardBackList = glbOptions.arrCardBacks;

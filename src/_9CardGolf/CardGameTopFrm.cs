@@ -1945,6 +1945,17 @@ namespace _9CardGolf
 
 		#region Paint/Rendering Code
 		/// <summary>
+		/// Mono invalidates only a control's direct children on Refresh, so the card panels, which
+		/// sit inside panel1 and its group boxes, are refreshed through panel1's children too.
+		/// </summary>
+		public override void Refresh()
+		{
+			base.Refresh();
+			foreach (Control child in panel1.Controls)
+				child.Refresh();
+		}
+
+		/// <summary>
 		/// Begin and End are paired even though nothing is drawn between them. The Game Over text
 		/// appears only while winLose is false.
 		/// </summary>

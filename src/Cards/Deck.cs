@@ -329,7 +329,14 @@ namespace Cards
 			{
 				this.currCardIdx = 0;
 			}
-			// New cards go at position NumberOfCards, which assumes the pile starts at index 0.
+			else if (this.currType == DeckType.TYPE_STOCK && this.currCardIdx > 0)
+			{
+				// the stock draws from the front, so move the cards still in it down to index 0
+				Array.Copy(this.arrCards, this.currCardIdx, this.arrCards, 0, this.NumberOfCards);
+				Array.Copy(this.arrCardBacks, this.currCardIdx, this.arrCardBacks, 0, this.NumberOfCards);
+				this.currCardIdx = 0;
+			}
+			// New cards go at position NumberOfCards, behind the cards still in the pile.
 			// Writing past the total card count throws IndexOutOfRangeException from the array.
 			this.arrCards[this.NumberOfCards] = cardIdx;		// place Card at bottom of pile
 			this.arrCardBacks[this.NumberOfCards] = cardBack;
@@ -357,7 +364,35 @@ namespace Cards
 		{
 			StringBuilder sb = new StringBuilder();
 			sb.Append("DECKs:");
+			sb.Append(" " + this.NumberOfDecks + " " + this.NumberOfCardsInDeck + " " + this.NumberOfCards
+				+ " " + this.currCardIdx + " " + this.isShuffled);
+			for (int i = 0; i < this.arrCards.Length; ++i)
+				sb.Append(" " + this.arrCards[i] + "," + this.arrCardBacks[i]);
 			return sb.ToString();
+		}
+
+		/// <summary> Reads back a pile that ToString wrote; any other text throws FormatException</summary>
+		public static Deck FromString(string text, DeckType deckType, ArrayList arrCardBackSet)
+		{
+			string[] fields = (text == null) ? new string[0] : text.Split(' ');
+			if (fields.Length < 6 || fields[0] != "DECKs:")
+				throw new FormatException("Not a pile of cards: " + text);
+
+			DeckSize deckSize = (int.Parse(fields[2]) == 54) ? DeckSize.WITH_JOKERS : DeckSize.WITHOUT_JOKERS;
+			Deck deck = new Deck(int.Parse(fields[1]), deckType, deckSize, arrCardBackSet);
+			if (fields.Length != 6 + deck.arrCards.Length)
+				throw new FormatException("Wrong number of cards in pile: " + text);
+
+			deck.NumberOfCards = int.Parse(fields[3]);
+			deck.currCardIdx = int.Parse(fields[4]);
+			deck.isShuffled = bool.Parse(fields[5]);
+			for (int i = 0; i < deck.arrCards.Length; ++i)
+			{
+				string[] card = fields[6 + i].Split(',');
+				deck.arrCards[i] = int.Parse(card[0]);
+				deck.arrCardBacks[i] = int.Parse(card[1]);
+			}
+			return deck;
 		}
 	}
 }

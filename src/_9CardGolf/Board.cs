@@ -99,6 +99,9 @@ namespace _9CardGolf
 		#region Game Actions
 		public void BeginNewGame()
 		{
+			// a new game starts from empty grids; the last game's cards are not in the new piles
+			myHumanPlayerLayout.Reset();
+			myComputerPlayerLayout.Reset();
 			Deck.DeckSize size = glbOptions.useJokers ? Deck.DeckSize.WITH_JOKERS : Deck.DeckSize.WITHOUT_JOKERS;
 			myStockPile = new Deck(glbOptions.nbrDecks, Deck.DeckType.TYPE_STOCK, size, glbOptions.arrCardBacks);
 			myDiscardPile = new Deck(glbOptions.nbrDecks, Deck.DeckType.TYPE_DISCARD, size, glbOptions.arrCardBacks);
@@ -185,6 +188,33 @@ namespace _9CardGolf
 			st.WriteLine(myDiscardPile.ToString());
 			st.WriteLine(inGame.ToString());
 			st.Close();
+		}
+		/// <summary>
+		/// Reads back what SaveToFile wrote. All of it is read before the board changes, so a file
+		/// that is not a saved game throws and leaves the board as it was. The reader is closed here.
+		/// </summary>
+		public void LoadFromFile(System.IO.StreamReader st)
+		{
+			try
+			{
+				Layout humanLayout = new Layout(this, ref glbOptions);
+				humanLayout.FromString(st.ReadLine());
+				Layout computerLayout = new Layout(this, ref glbOptions);
+				computerLayout.FromString(st.ReadLine());
+				Deck stockPile = Deck.FromString(st.ReadLine(), Deck.DeckType.TYPE_STOCK, glbOptions.arrCardBacks);
+				Deck discardPile = Deck.FromString(st.ReadLine(), Deck.DeckType.TYPE_DISCARD, glbOptions.arrCardBacks);
+				bool isInGame = bool.Parse(st.ReadLine());
+
+				myHumanPlayerLayout = humanLayout;
+				myComputerPlayerLayout = computerLayout;
+				myStockPile = stockPile;
+				myDiscardPile = discardPile;
+				inGame = isInGame;
+			}
+			finally
+			{
+				st.Close();
+			}
 		}
 		#endregion
 		#region Game Queries
@@ -1376,8 +1406,30 @@ namespace _9CardGolf
 			{
 				StringBuilder sb = new StringBuilder();
 				sb.Append("LAYOUT:");
+				for (int row = 0; row < 3; row++)
+					for (int col = 0; col < 3; col++)
+						sb.Append(" " + cardsArr[row, col] + "," + cardBacksArr[row, col] + "," + isFaceUpArr[row, col]);
 
 				return sb.ToString();
+			}
+			/// <summary>
+			/// Reads back what ToString wrote; any other line throws FormatException.
+			/// </summary>
+			public void FromString(string line)
+			{
+				string[] slots = (line == null) ? new string[0] : line.Split(' ');
+				if (slots.Length != 10 || slots[0] != "LAYOUT:")
+					throw new FormatException("Not a card layout: " + line);
+
+				for (int i = 0; i < 9; i++)
+				{
+					string[] slot = slots[i + 1].Split(',');
+					cardsArr[i / 3, i % 3] = int.Parse(slot[0]);
+					cardBacksArr[i / 3, i % 3] = int.Parse(slot[1]);
+					isFaceUpArr[i / 3, i % 3] = bool.Parse(slot[2]);
+					if (cardsArr[i / 3, i % 3] != CARD_NOT_PRESENT)
+						areCardsPresent = true;
+				}
 			}
 
 			/// <summary>

@@ -52,6 +52,7 @@ namespace _9CardGolf
         private System.ComponentModel.IContainer components;
 
         private String FileSpec;
+        private String gameFileSpec;
         private Card    cardLibrary;
 
         private Options options;
@@ -412,16 +413,19 @@ namespace _9CardGolf
             // 
             this.menuItemFileOpen.Index = 2;
             this.menuItemFileOpen.Text = "&Open...";
+            this.menuItemFileOpen.Click += new System.EventHandler(this.menuItemFileOpen_Click);
             // 
             // menuItemFileSave
             // 
             this.menuItemFileSave.Index = 3;
             this.menuItemFileSave.Text = "&Save";
+            this.menuItemFileSave.Click += new System.EventHandler(this.menuItemFileSave_Click);
             // 
             // menuItemFileSaveAs
             // 
             this.menuItemFileSaveAs.Index = 4;
             this.menuItemFileSaveAs.Text = "Save &As...";
+            this.menuItemFileSaveAs.Click += new System.EventHandler(this.menuItemFileSaveAs_Click);
             // 
             // menuItem4
             // 
@@ -1168,6 +1172,7 @@ namespace _9CardGolf
             dlgPref.arrCardBacks = options.arrCardBacks;
 			dlgPref.isGameInProgress = myBoard.InGame;
             dlgPref.CompPlayerSpeed = options.compPlayerSpeed;
+			dlgPref.numberCardDecks = options.nbrDecks;
 
 			DialogResult result = dlgPref.ShowDialog();
 
@@ -1198,8 +1203,13 @@ namespace _9CardGolf
 					options.SkillExpert						= dlgPref.skillExpert;
 					options.allCardsScored					= dlgPref.allCardsScored;
 					options.people							= dlgPref.people;
-					saveOptions();
+					options.nbrDecks						= dlgPref.numberCardDecks;
 				}
+				// Deck.Shuffle takes one back per deck from this list
+				options.arrCardBacks.Clear();
+				for (int i = 0; i < options.nbrDecks; i++)
+					options.arrCardBacks.Add(options.cardBack);
+				saveOptions();
 				Refresh();
 			}
 		}
@@ -1303,6 +1313,82 @@ namespace _9CardGolf
             {
                 menuItemFileGameScores.Enabled = true;
             }
+            // a game is saved only while no card is in the player's hand
+            menuItemFileSave.Enabled = IsGameInProgress
+                && (currGamePhase == GamePhase.TURN_OVER_INITAL_CARDS
+                    || currGamePhase == GamePhase.PLAYER_DRAWS_CARD
+                    || currGamePhase == GamePhase.PLAYER_DRAWS_LAST_CARD);
+            menuItemFileSaveAs.Enabled = menuItemFileSave.Enabled;
+        }
+
+        private void menuItemFileSaveAs_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog saveDlg = new SaveFileDialog();
+            saveDlg.Filter = "Saved games (*.golf)|*.golf|All files (*.*)|*.*";
+            if (saveDlg.ShowDialog() == DialogResult.OK)
+            {
+                gameFileSpec = saveDlg.FileName;
+                menuItemFileSave_Click(sender, e);
+            }
+        }
+
+        private void menuItemFileSave_Click(object sender, EventArgs e)
+        {
+            if (gameFileSpec == null)
+            {
+                menuItemFileSaveAs_Click(sender, e);
+                return;
+            }
+            myBoard.SaveToFile(new StreamWriter(gameFileSpec));
+        }
+
+        /// <summary>
+        /// Play goes on from the opened layouts and piles. With no game running, the opened hand
+        /// is a game of one hand.
+        /// </summary>
+        private void menuItemFileOpen_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog openDlg = new OpenFileDialog();
+            openDlg.Filter = "Saved games (*.golf)|*.golf|All files (*.*)|*.*";
+            if (openDlg.ShowDialog() != DialogResult.OK)
+                return;
+            bool isGameRunning = IsGameInProgress;
+            try
+            {
+                myBoard.LoadFromFile(new StreamReader(openDlg.FileName));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message + "\n\n" + openDlg.FileName + " is not a saved game.",
+                                "ERROR opening game", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
+            gameFileSpec = openDlg.FileName;
+            if (!isGameRunning)
+            {
+                TotalHandsInGame = 1;
+                NumberHandsPlayed = 0;
+                currGameScore = new GameScore(options.strUserName, "Computer", this.TotalHandsInGame);
+                CurrentHandNumber = 1;
+                updateGameScores();
+            }
+            selectedCard = -1;
+            turnedCard = -1;
+            btnShowCards.Visible = false;
+            btnDealHand.Visible = false;
+            gbxDiscardArea.Visible = false;
+            if (myBoard.GetHumanUpturnedCardCount() < 3)
+            {
+                CurrGameStatusMsg = "Please turn over three cards to start the Game";
+                CurrGamePhase = GamePhase.TURN_OVER_INITAL_CARDS;
+            }
+            else
+            {
+                CurrGameStatusMsg = "Game underway. Draw from Stock or from Discard pile.";
+                CurrGamePhase = (myBoard.GetCompPlayerUpturnedCardCount() == 9) ? GamePhase.PLAYER_DRAWS_LAST_CARD : GamePhase.PLAYER_DRAWS_CARD;
+            }
+            updateCardCounts();
+            Refresh();
         }
 
         private void menuItemFileGameScores_Click(object sender, EventArgs e)

@@ -102,10 +102,12 @@ namespace _9CardGolf.Tests
 		/// <summary>Plays the hand to its end, then Show Cards when it is offered.</summary>
 		public void PlayHand()
 		{
-			for (int turn = 0; turn < 100 && Form.CurrGamePhase != CardGameTopFrm.GamePhase.ENDED; turn++)
+			for (int turn = 0; turn < 100 && Board.InGame && Form.CurrGamePhase != CardGameTopFrm.GamePhase.ENDED; turn++)
 				PlayTurn();
-			Assert.Equal(CardGameTopFrm.GamePhase.ENDED, Form.CurrGamePhase);
-			if (Get<Button>(Form, "btnShowCards").Visible)
+			// the last hand of a game, all cards up, is scored at once
+			Assert.True(Form.CurrGamePhase == CardGameTopFrm.GamePhase.ENDED || !Board.InGame);
+			// Deal Hand waits, disabled, while Show Cards is offered
+			if (!Get<Button>(Form, "btnDealHand").Enabled)
 				Click("btnShowCards_Click");
 		}
 

@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using Cards;
+using Xunit;
+
+namespace _9CardGolf.Tests
+{
+	/// <summary>
+	/// The stock and discard piles as the Board uses them over a game and from one game to the next.
+	/// </summary>
+	public class PileTests
+	{
+		/// <summary>How many of each card the piles and both grids hold.</summary>
+		static int[] CountCards(Board board)
+		{
+			int[] counts = new int[54];
+			foreach (string name in new string[] { "myStockPile", "myDiscardPile" })
+			{
+				Deck pile = GameWindow.Get<Deck>(board, name);
+				int back;
+				while (pile.NumberOfCards > 0)
+					counts[pile.GetNextCard(out back)]++;
+			}
+			board.TurnUpAllCards();
+			for (int row = 0; row < 3; row++)
+				for (int col = 0; col < 3; col++)
+				{
+					counts[board.GetHumanPlayerCard(row, col)]++;
+					counts[board.GetCompPlayerCard(row, col)]++;
+				}
+			return counts;
+		}
+
+		[Fact]
+		public void TheStockRefilledFromTheDiscardsHoldsEachCardOnceAndDrawsToItsEnd()
+		{
+			using (GameWindow w = new GameWindow())
+			{
+				w.NewGame(1);
+				Board board = w.Board;
+				int back;
+				int stock = board.GetNbrCardsInStockPile();
+				while (board.GetNbrCardsInStockPile() <= stock)
+				{
+					stock = board.GetNbrCardsInStockPile();
+					board.ThrowDiscard(board.TakeNextStockCard(out back), back);
+				}
+				// the reshuffle leaves the top two discards, and the card drawn after it was thrown
+				Assert.Equal(3 * 54 - 18 - 3, board.GetNbrCardsInStockPile());
+				Assert.Equal(3, board.GetNbrCardsInDiscardPile());
+
+				foreach (int count in CountCards(board))
+					Assert.Equal(3, count);
+			}
+		}
+
+		[Fact]
+		public void ASecondGameDealsFromExactlyItsDecks()
+		{
+			using (GameWindow w = new GameWindow(o => o.nbrDecks = 1))
+			{
+				w.NewGame(1);
+				w.PlayHand();
+				w.NewGame(1);
+				Assert.Equal(54 - 19, w.Board.GetNbrCardsInStockPile());
+				Assert.Equal(1, w.Board.GetNbrCardsInDiscardPile());
+				foreach (int count in CountCards(w.Board))
+					Assert.Equal(1, count);
+			}
+		}
+	}
+}

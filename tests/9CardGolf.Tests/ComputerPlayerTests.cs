@@ -42,85 +42,97 @@ namespace _9CardGolf.Tests
 		[Fact]
 		public void MatchingPlaysOfferTheNeighboursOfTheSameRankBestFirst()
 		{
-			using (GameWindow w = new GameWindow())
+			Ui.Run(() =>
 			{
-				Board board = Layout(w,
-					C(CardRank.Seven, CardSuit.Clubs), C(CardRank.Ten, CardSuit.Diamonds), FaceDown,
-					C(CardRank.King, CardSuit.Spades), FaceDown, FaceDown,
-					FaceDown, FaceDown, C(CardRank.Seven, CardSuit.Spades));
-				int seven = C(CardRank.Seven, CardSuit.Hearts);
+				using (GameWindow w = new GameWindow())
+				{
+					Board board = Layout(w,
+						C(CardRank.Seven, CardSuit.Clubs), C(CardRank.Ten, CardSuit.Diamonds), FaceDown,
+						C(CardRank.King, CardSuit.Spades), FaceDown, FaceDown,
+						FaceDown, FaceDown, C(CardRank.Seven, CardSuit.Spades));
+					int seven = C(CardRank.Seven, CardSuit.Hearts);
 
-				ArrayList plays = board.GetComputerMatchingPlays(seven);
-				// (0,1) is an edge worth 15 plus its 10 points; the King beside (0,0) is never offered
-				Assert.Equal(3, plays.Count);
-				PossiblePlay best = (PossiblePlay)plays[0];
-				Assert.Equal(0, best.row);
-				Assert.Equal(1, best.col);
-				Assert.Equal(25, best.Score);
-				AssertHighestFirst(plays);
-				Assert.DoesNotContain(plays.ToArray(), p => ((PossiblePlay)p).row == 1 && ((PossiblePlay)p).col == 0);
-				Assert.True(board.IsCardPairedInComputerLayout(seven));
-				Assert.True(board.IsCompCardPaired(0, 1, seven));
-				Assert.False(board.IsCompCardPaired(1, 1, seven));
-				Assert.False(board.IsCardPairedInComputerLayout(C(CardRank.Eight, CardSuit.Hearts)));
-			}
+					ArrayList plays = board.GetComputerMatchingPlays(seven);
+					// (0,1) is an edge worth 15 plus its 10 points; the King beside (0,0) is never offered
+					Assert.Equal(3, plays.Count);
+					PossiblePlay best = (PossiblePlay)plays[0];
+					Assert.Equal(0, best.row);
+					Assert.Equal(1, best.col);
+					Assert.Equal(25, best.Score);
+					AssertHighestFirst(plays);
+					Assert.DoesNotContain(plays.ToArray(), p => ((PossiblePlay)p).row == 1 && ((PossiblePlay)p).col == 0);
+					Assert.True(board.IsCardPairedInComputerLayout(seven));
+					Assert.True(board.IsCompCardPaired(0, 1, seven));
+					Assert.False(board.IsCompCardPaired(1, 1, seven));
+					Assert.False(board.IsCardPairedInComputerLayout(C(CardRank.Eight, CardSuit.Hearts)));
+				}
+			});
 		}
 
 		[Fact]
 		public void SingleCardPlaysSwapOnlyKnownCardsWorthMoreBestFirst()
 		{
-			using (GameWindow w = new GameWindow())
+			Ui.Run(() =>
 			{
-				Board board = Layout(w,
-					C(CardRank.Ten, CardSuit.Clubs), C(CardRank.Five, CardSuit.Clubs), FaceDown,
-					FaceDown, C(CardRank.Queen, CardSuit.Hearts), C(CardRank.King, CardSuit.Hearts),
-					FaceDown, FaceDown, C(CardRank.Ace, CardSuit.Spades));
+				using (GameWindow w = new GameWindow())
+				{
+					Board board = Layout(w,
+						C(CardRank.Ten, CardSuit.Clubs), C(CardRank.Five, CardSuit.Clubs), FaceDown,
+						FaceDown, C(CardRank.Queen, CardSuit.Hearts), C(CardRank.King, CardSuit.Hearts),
+						FaceDown, FaceDown, C(CardRank.Ace, CardSuit.Spades));
 
-				ArrayList plays = board.GetComputerSingleCardPlays(C(CardRank.Ace, CardSuit.Hearts));
-				// corner 10 -> 13, centre Queen -> 11, edge 5 -> 7; the King and the Ace are worth no more
-				Assert.Equal(new int[] { 13, 11, 7 }, Scores(plays));
-				Assert.Equal(0, ((PossiblePlay)plays[0]).row);
-				Assert.Equal(0, ((PossiblePlay)plays[0]).col);
-			}
+					ArrayList plays = board.GetComputerSingleCardPlays(C(CardRank.Ace, CardSuit.Hearts));
+					// corner 10 -> 13, centre Queen -> 11, edge 5 -> 7; the King and the Ace are worth no more
+					Assert.Equal(new int[] { 13, 11, 7 }, Scores(plays));
+					Assert.Equal(0, ((PossiblePlay)plays[0]).row);
+					Assert.Equal(0, ((PossiblePlay)plays[0]).col);
+				}
+			});
 		}
 
 		[Fact]
 		public void NonMatchingPlaysTurnUpFaceDownCornersFirstButNotTheLastCardOnAHighScore()
 		{
-			using (GameWindow w = new GameWindow())
+			Ui.Run(() =>
 			{
-				Board board = Layout(w,
-					FaceDown, C(CardRank.Eight, CardSuit.Clubs), FaceDown,
-					C(CardRank.Seven, CardSuit.Clubs), C(CardRank.Nine, CardSuit.Clubs), FaceDown,
-					FaceDown, FaceDown, FaceDown);
-				int two = C(CardRank.Two, CardSuit.Hearts);
+				using (GameWindow w = new GameWindow())
+				{
+					Board board = Layout(w,
+						FaceDown, C(CardRank.Eight, CardSuit.Clubs), FaceDown,
+						C(CardRank.Seven, CardSuit.Clubs), C(CardRank.Nine, CardSuit.Clubs), FaceDown,
+						FaceDown, FaceDown, FaceDown);
+					int two = C(CardRank.Two, CardSuit.Hearts);
 
-				ArrayList plays = board.GetComputerNonMatchingPlays(two, 6, board.GetComputerPoints());
-				Assert.Equal(new int[] { 23, 23, 23, 23, 22, 22, 10, 9, 1 }, Scores(plays));
-				PossiblePlay best = (PossiblePlay)plays[0];
-				Assert.True(best.row != 1 && best.col != 1);
+					ArrayList plays = board.GetComputerNonMatchingPlays(two, 6, board.GetComputerPoints());
+					Assert.Equal(new int[] { 23, 23, 23, 23, 22, 22, 10, 9, 1 }, Scores(plays));
+					PossiblePlay best = (PossiblePlay)plays[0];
+					Assert.True(best.row != 1 && best.col != 1);
 
-				// one face-down card left and more than 4 points: it stays down
-				ArrayList lastCard = board.GetComputerNonMatchingPlays(two, 1, 5);
-				Assert.DoesNotContain(lastCard.ToArray(), p => board.GetCompPlayerCard(((PossiblePlay)p).row, ((PossiblePlay)p).col) == FaceDown);
-			}
+					// one face-down card left and more than 4 points: it stays down
+					ArrayList lastCard = board.GetComputerNonMatchingPlays(two, 1, 5);
+					Assert.DoesNotContain(lastCard.ToArray(), p => board.GetCompPlayerCard(((PossiblePlay)p).row, ((PossiblePlay)p).col) == FaceDown);
+				}
+			});
 		}
 
 		[Fact]
 		public void TheComputerTakesKingsJokersAndMatchesFromTheDiscardPile()
 		{
-			using (GameWindow w = new GameWindow())
+			Ui.Run(() =>
 			{
-				Layout(w,
-					C(CardRank.Six, CardSuit.Clubs), FaceDown, FaceDown,
-					FaceDown, FaceDown, FaceDown,
-					FaceDown, FaceDown, FaceDown);
-				Player computer = GameWindow.Get<Player>(w.Form, "PlayerComp");
-				Assert.True(computer.canUseDiscard(C(CardRank.King, CardSuit.Clubs)));
-				Assert.True(computer.canUseDiscard((int)Joker.One));
-				Assert.True(computer.canUseDiscard(C(CardRank.Six, CardSuit.Hearts)));
-				Assert.False(computer.canUseDiscard(C(CardRank.Five, CardSuit.Hearts)));
-			}
+				using (GameWindow w = new GameWindow())
+				{
+					Layout(w,
+						C(CardRank.Six, CardSuit.Clubs), FaceDown, FaceDown,
+						FaceDown, FaceDown, FaceDown,
+						FaceDown, FaceDown, FaceDown);
+					Player computer = GameWindow.Get<Player>(w.Form, "PlayerComp");
+					Assert.True(computer.canUseDiscard(C(CardRank.King, CardSuit.Clubs)));
+					Assert.True(computer.canUseDiscard((int)Joker.One));
+					Assert.True(computer.canUseDiscard(C(CardRank.Six, CardSuit.Hearts)));
+					Assert.False(computer.canUseDiscard(C(CardRank.Five, CardSuit.Hearts)));
+				}
+			});
 		}
 
 		static int[] Scores(ArrayList plays)

@@ -145,14 +145,53 @@ namespace _9CardGolf.Tests
 			}
 			catch (TargetInvocationException ex)
 			{
-				throw ex.InnerException;
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+				throw;
 			}
 		}
 	}
 
 	/// <summary>
-	/// Answers the modal dialogs that open while it is in use: each new one is handed, once
-	/// shown, to the answer (which closes it, as a user's click would).
+	/// Runs the tests' window code on one thread, as the program runs it on its one UI thread.
+	/// </summary>
+	public static class Ui
+	{
+		private static readonly System.Collections.Concurrent.BlockingCollection<Action> work =
+			new System.Collections.Concurrent.BlockingCollection<Action>();
+
+		static Ui()
+		{
+			System.Threading.Thread thread = new System.Threading.Thread(() =>
+			{
+				foreach (Action action in work.GetConsumingEnumerable())
+					action();
+			});
+			thread.IsBackground = true;
+			thread.SetApartmentState(System.Threading.ApartmentState.STA);
+			thread.Start();
+		}
+
+		public static void Run(Action body)
+		{
+			Exception failure = null;
+			using (System.Threading.ManualResetEventSlim done = new System.Threading.ManualResetEventSlim())
+			{
+				work.Add(() =>
+				{
+					try { body(); }
+					catch (Exception ex) { failure = ex; }
+					finally { done.Set(); }
+				});
+				done.Wait();
+			}
+			if (failure != null)
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+		}
+	}
+
+	/// <summary>
+	/// Answers the modal dialogs that open while it is in use: each one opened after it, once
+	/// shown, is handed to the answer (which closes it, as a user's click would).
 	/// </summary>
 	public sealed class DialogAnswers : IDisposable
 	{
@@ -162,9 +201,13 @@ namespace _9CardGolf.Tests
 
 		public DialogAnswers(Action<Form> answer)
 		{
+			foreach (Form open in Application.OpenForms)
+				seen.Add(open);
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
+				// a dialog closed and shown again is answered again
+				seen.RemoveAll(form => !form.Visible);
 				foreach (Form form in Application.OpenForms)
 				{
 					if (form.Modal && form.Visible && !seen.Contains(form))

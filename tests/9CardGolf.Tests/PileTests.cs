@@ -33,39 +33,45 @@ namespace _9CardGolf.Tests
 		[Fact]
 		public void TheStockRefilledFromTheDiscardsHoldsEachCardOnceAndDrawsToItsEnd()
 		{
-			using (GameWindow w = new GameWindow())
+			Ui.Run(() =>
 			{
-				w.NewGame(1);
-				Board board = w.Board;
-				int back;
-				int stock = board.GetNbrCardsInStockPile();
-				while (board.GetNbrCardsInStockPile() <= stock)
+				using (GameWindow w = new GameWindow())
 				{
-					stock = board.GetNbrCardsInStockPile();
-					board.ThrowDiscard(board.TakeNextStockCard(out back), back);
-				}
-				// the reshuffle leaves the top two discards, and the card drawn after it was thrown
-				Assert.Equal(3 * 54 - 18 - 3, board.GetNbrCardsInStockPile());
-				Assert.Equal(3, board.GetNbrCardsInDiscardPile());
+					w.NewGame(1);
+					Board board = w.Board;
+					int back;
+					int stock = board.GetNbrCardsInStockPile();
+					while (board.GetNbrCardsInStockPile() <= stock)
+					{
+						stock = board.GetNbrCardsInStockPile();
+						board.ThrowDiscard(board.TakeNextStockCard(out back), back);
+					}
+					// the reshuffle leaves the top two discards, and the card drawn after it was thrown
+					Assert.Equal(3 * 54 - 18 - 3, board.GetNbrCardsInStockPile());
+					Assert.Equal(3, board.GetNbrCardsInDiscardPile());
 
-				foreach (int count in CountCards(board))
-					Assert.Equal(3, count);
-			}
+					foreach (int count in CountCards(board))
+						Assert.Equal(3, count);
+				}
+			});
 		}
 
 		[Fact]
 		public void ASecondGameDealsFromExactlyItsDecks()
 		{
-			using (GameWindow w = new GameWindow(o => o.nbrDecks = 1))
+			Ui.Run(() =>
 			{
-				w.NewGame(1);
-				w.PlayHand();
-				w.NewGame(1);
-				Assert.Equal(54 - 19, w.Board.GetNbrCardsInStockPile());
-				Assert.Equal(1, w.Board.GetNbrCardsInDiscardPile());
-				foreach (int count in CountCards(w.Board))
-					Assert.Equal(1, count);
-			}
+				using (GameWindow w = new GameWindow(o => o.nbrDecks = 1))
+				{
+					w.NewGame(1);
+					w.PlayHand();
+					w.NewGame(1);
+					Assert.Equal(54 - 19, w.Board.GetNbrCardsInStockPile());
+					Assert.Equal(1, w.Board.GetNbrCardsInDiscardPile());
+					foreach (int count in CountCards(w.Board))
+						Assert.Equal(1, count);
+				}
+			});
 		}
 	}
 }

@@ -9,29 +9,32 @@ namespace _9CardGolf.Tests
 		[Fact]
 		public void FirstStartWritesOptionsAndScoresAndTheNextStartReadsThemBack()
 		{
-			string home = Path.Combine(Path.GetTempPath(), "golf-start-" + System.Guid.NewGuid().ToString("N"));
-			System.Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
-			string dir = Path.Combine(home, "IxneNix", "9CardGolf");
-			using (new CardGameTopFrm())
+			Ui.Run(() =>
 			{
-				Assert.True(File.Exists(Path.Combine(dir, "Options.xml")));
-				Assert.True(File.Exists(Path.Combine(dir, "Scores.xml")));
-			}
+				string home = Path.Combine(Path.GetTempPath(), "golf-start-" + System.Guid.NewGuid().ToString("N"));
+				System.Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+				string dir = Path.Combine(home, "IxneNix", "9CardGolf");
+				using (new CardGameTopFrm())
+				{
+					Assert.True(File.Exists(Path.Combine(dir, "Options.xml")));
+					Assert.True(File.Exists(Path.Combine(dir, "Scores.xml")));
+				}
 
-			Options changed = new Options();
-			changed.strUserName = "Zed";
-			using (FileStream fs = File.Create(Path.Combine(dir, "Options.xml")))
-				new SoapFormatter().Serialize(fs, changed);
-			GameScoreList history = new GameScoreList();
-			history.ReportGameFinish(new GameScore("Zed", "Computer", 1));
-			using (FileStream fs = File.Create(Path.Combine(dir, "Scores.xml")))
-				new SoapFormatter().Serialize(fs, history);
+				Options changed = new Options();
+				changed.strUserName = "Zed";
+				using (FileStream fs = File.Create(Path.Combine(dir, "Options.xml")))
+					new SoapFormatter().Serialize(fs, changed);
+				GameScoreList history = new GameScoreList();
+				history.ReportGameFinish(new GameScore("Zed", "Computer", 1));
+				using (FileStream fs = File.Create(Path.Combine(dir, "Scores.xml")))
+					new SoapFormatter().Serialize(fs, history);
 
-			using (CardGameTopFrm again = new CardGameTopFrm())
-			{
-				Assert.Equal("Zed", GameWindow.Get<Options>(again, "options").strUserName);
-				Assert.Single(GameWindow.Get<GameScoreList>(again, "gameHistory").games);
-			}
+				using (CardGameTopFrm again = new CardGameTopFrm())
+				{
+					Assert.Equal("Zed", GameWindow.Get<Options>(again, "options").strUserName);
+					Assert.Single(GameWindow.Get<GameScoreList>(again, "gameHistory").games);
+				}
+			});
 		}
 	}
 }

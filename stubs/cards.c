@@ -36,7 +36,8 @@ enum { MODE_FACE = 0, MODE_BACK = 1, MODE_HIGHLIGHT = 2, MODE_EMPTY = 3 };
 
 static const uint32_t backColours[] = {
 	0xFF1F3F9Fu, 0xFF9F1F1Fu, 0xFF1F7F3Fu, 0xFF7F1F7Fu, 0xFF9F6F1Fu, 0xFF1F7F7Fu,
-	0xFF3F3F3Fu, 0xFF5F3F1Fu
+	0xFF3F3F3Fu, 0xFF5F3F1Fu, 0xFF3F6FCFu, 0xFFCF4F4Fu, 0xFF4FAF4Fu, 0xFFAF4FAFu,
+	0xFFCF9F2Fu, 0xFF2FAFAFu, 0xFF7F7F7Fu, 0xFF1F1F5Fu
 };
 
 static void fill(void *g, uint32_t argb, int x, int y, int w, int h)

@@ -186,9 +186,9 @@ namespace _9CardGolf
 				}
 				newBack = (CardBack)index;
 							
-				// Hides the dialog rather than closing it, so the caller can still read IsCanceled
-				// and newBack.
-				this.Hide();
+				// Ends the dialog without disposing it, so the caller can still read IsCanceled
+				// and newBack (Mono, unlike Windows, keeps a hidden modal dialog running).
+				this.DialogResult = DialogResult.OK;
 			}
 		}
 	}

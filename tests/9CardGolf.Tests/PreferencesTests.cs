@@ -81,6 +81,28 @@ namespace _9CardGolf.Tests
 			});
 		}
 
+		[Fact]
+		public void AtTheFirstStartThePlayerIsChosenWhenPromptingIsSet()
+		{
+			Ui.Run(() =>
+			{
+				using (GameWindow w = new GameWindow(o => { o.promptForPlayerAtStart = true; o.people = new ArrayList { "Ann", "Bob" }; }))
+				{
+					typeof(CardGameTopFrm).GetField("justLoaded", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+						.SetValue(null, true);
+					using (new DialogAnswers(f =>
+					{
+						GameWindow.Set(f, "lstPeople", "Bob");
+						GameWindow.Get<Button>(f, "btnOK").PerformClick();
+					}))
+						w.Click("CardGameTopFrm_Activated");
+					Assert.Equal("Bob", w.Form.NameOfOurHuman);
+					using (GameWindow again = w.Restart())
+						Assert.Equal("Bob", again.Options.strUserName);
+				}
+			});
+		}
+
 		/// <summary>Answers the name dialog that the handler opens with each name in turn, then Cancel.</summary>
 		static void Name(PreferencesFrm f, string handler, params string[] names)
 		{

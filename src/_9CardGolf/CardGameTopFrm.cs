@@ -1146,7 +1146,11 @@ namespace _9CardGolf
 
 		private void menuItemHelpGameRules_Click(object sender, System.EventArgs e)
 		{
-            System.Diagnostics.Process.Start("http://www.golfrules.example/Golf9card.htm");
+            // Mono cannot shell-execute a web address, so on Unix it is handed to xdg-open
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "http://www.golfrules.example/Golf9card.htm");
+            else
+                System.Diagnostics.Process.Start("http://www.golfrules.example/Golf9card.htm");
 		}
 
 		private void menuItemHelpAbout_Click(object sender, System.EventArgs e)

@@ -197,7 +197,6 @@ namespace _9CardGolf.Tests
 	{
 		private readonly Timer timer = new Timer();
 		private readonly List<Form> seen = new List<Form>();
-		public readonly List<Form> Answered = new List<Form>();
 
 		public DialogAnswers(Action<Form> answer)
 		{
@@ -213,7 +212,6 @@ namespace _9CardGolf.Tests
 					if (form.Modal && form.Visible && !seen.Contains(form))
 					{
 						seen.Add(form);
-						Answered.Add(form);
 						answer(form);
 						break;
 					}

@@ -16,11 +16,12 @@ namespace _9CardGolf
 		}
 
 		/// <summary>
-		/// Each set is the newest message; it is added to the text shown.
+		/// Each set replaces the text shown with the newest message; a blank one (the caller's
+		/// line end alone) adds a blank line below the message shown.
 		/// </summary>
 		public string message
 		{
-			set { txtThinking.AppendText(value); }
+			set { txtThinking.Text = value.Trim().Length == 0 ? txtThinking.Text + value : value; }
 		}
 
 		private void InitializeComponent()

@@ -129,8 +129,9 @@ namespace _9CardGolf.Tests
 					w.NewGame(1);
 					w.PlayTurn();
 					string text = GameWindow.Get<TextBox>(thinking, "txtThinking").Text;
-					Assert.Contains("TakeTurn() ENTRY", text);
-					Assert.Contains(">> Discard", text);
+					// the turn's last step alone
+					Assert.StartsWith(">> Discard " + Cards.Card.ToCardName(w.Board.LookAtDiscard()), text);
+					Assert.DoesNotContain("TakeTurn() ENTRY", text);
 					w.Click("menuItemHelpShowThinking_Click");
 					Assert.False(thinking.Visible);
 				}

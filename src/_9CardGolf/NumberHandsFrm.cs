@@ -32,9 +32,9 @@ namespace _9CardGolf
 			((System.ComponentModel.ISupportInitialize)(this.nudHands)).BeginInit();
 			this.SuspendLayout();
 			this.labelHands.Location = new System.Drawing.Point(16, 18);
-			this.labelHands.Size = new System.Drawing.Size(136, 20);
+			this.labelHands.Size = new System.Drawing.Size(160, 20);
 			this.labelHands.Text = "Number of hands to play:";
-			this.nudHands.Location = new System.Drawing.Point(160, 16);
+			this.nudHands.Location = new System.Drawing.Point(184, 16);
 			this.nudHands.Minimum = 1;
 			this.nudHands.Maximum = 99;
 			this.nudHands.Value = 9;
@@ -50,7 +50,7 @@ namespace _9CardGolf
 			this.btnCancel.Text = "Cancel";
 			this.AcceptButton = this.btnOK;
 			this.CancelButton = this.btnCancel;
-			this.ClientSize = new System.Drawing.Size(240, 96);
+			this.ClientSize = new System.Drawing.Size(264, 96);
 			this.Controls.Add(this.labelHands);
 			this.Controls.Add(this.nudHands);
 			this.Controls.Add(this.btnOK);

@@ -120,7 +120,9 @@ int cdtDrawExt(void *hdc, int x, int y, int dx, int dy, int card, int mode, uint
 		back(g, x, y, dx, dy, card);
 		break;
 	case MODE_EMPTY:
-		outline(g, color | 0xFF000000u, x, y, dx, dy);
+		/* color is a Win32 COLORREF, 0x00BBGGRR, as cards.dll takes it */
+		outline(g, 0xFF000000u | (color & 0xFFu) << 16 | (color & 0xFF00u) | (color >> 16 & 0xFFu),
+		        x, y, dx, dy);
 		break;
 	}
 	GdipGetDC(g, &hdc);

@@ -342,7 +342,7 @@ namespace Cards
 				topLeft.Y,
 				(int)BaseCardIndex.BlankCard, // 1
 				(int)CardModes.EmptyCardColored,
-				(uint)color.ToArgb()
+				(uint)ColorTranslator.ToWin32(color)
 				);
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using Cards;
 using Xunit;
 
@@ -33,6 +34,20 @@ namespace _9CardGolf.Tests
 			}
 			Assert.Throws<ApplicationException>(() => Card.RankFromCardIndex(54));
 			Assert.Equal("blank card", Card.ToCardName(-1));
+		}
+
+		[Fact]
+		public void AnEmptyCardIsOutlinedInTheGivenColour()
+		{
+			using (Card cards = new Card(AppDomain.CurrentDomain.BaseDirectory))
+			using (Bitmap bitmap = new Bitmap(80, 100))
+			using (Graphics g = Graphics.FromImage(bitmap))
+			{
+				cards.Begin(g);
+				cards.DrawEmptyCard(new Point(0, 0), Color.Red);
+				cards.End();
+				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(0, 50).ToArgb());
+			}
 		}
 	}
 }

@@ -130,9 +130,11 @@ namespace Cards
 			Random rd = new Random();
 			int yetToBeReShuffled = this.NumberOfCards;
 			int idx;
+			// The stock's cards start at currCardIdx, where it draws from; the other piles' at 0.
+			int first = (this.currType == DeckType.TYPE_STOCK) ? this.currCardIdx : 0;
 
-			// Only positions 0 to NumberOfCards - 1 are permuted. Card values and backs move
-			// together so each card keeps its back.
+			// Only the NumberOfCards cards still in the pile are permuted. Card values and backs
+			// move together so each card keeps its back.
 			for (idx = 0; idx < yetToBeReShuffled; ++idx)
 				tmpUsedIdx[idx] = false;
 
@@ -141,7 +143,7 @@ namespace Cards
 			// until we've used them all.
 			// Note that we are RE-shuffling the remaining cards only.
 			idx = 0;
-			do
+			while (yetToBeReShuffled > 0)
 			{
 
 				// idx == our current position
@@ -150,8 +152,8 @@ namespace Cards
 				if (tmpUsedIdx[newIdx] == false)
 				{
 					// a new value, this time
-					tmpCards[newIdx] = this.arrCards[idx];
-					tmpCardBacks[newIdx] = this.arrCardBacks[idx];
+					tmpCards[newIdx] = this.arrCards[first + idx];
+					tmpCardBacks[newIdx] = this.arrCardBacks[first + idx];
 					++idx;				// move to next original card
 					tmpUsedIdx[newIdx] = true;
 					--yetToBeReShuffled;
@@ -162,13 +164,13 @@ namespace Cards
 					// inefficient algorithm, but work is bounded
 				}
 					// keep going until the temporary array is full
-			} while (yetToBeReShuffled > 0);
+			}
 
 			// replace our values with the newly-shuffled values
 			for (int i = 0; i < this.NumberOfCards; ++i)
 			{
-				this.arrCards[i]     = tmpCards[i];
-				this.arrCardBacks[i] = tmpCardBacks[i];
+				this.arrCards[first + i]     = tmpCards[i];
+				this.arrCardBacks[first + i] = tmpCardBacks[i];
 			}
 		}
 		

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using Cards;
 using Xunit;
@@ -54,6 +55,22 @@ namespace _9CardGolf.Tests
 						Assert.Equal(3, count);
 				}
 			});
+		}
+
+		[Fact]
+		public void ReshufflingTheStockAfterSomeDrawsKeepsEachCardStillInItOnce()
+		{
+			Deck stock = new Deck(1, Deck.DeckType.TYPE_STOCK, Deck.DeckSize.WITH_JOKERS, new ArrayList { (int)CardBack.Flowers });
+			int[] counts = new int[54];
+			int back;
+			for (int i = 0; i < 10; i++)
+				counts[stock.GetNextCard(out back)]++;
+			stock.ShuffleRemaining();
+			Assert.Equal(44, stock.NumberOfCards);
+			while (stock.NumberOfCards > 0)
+				counts[stock.GetNextCard(out back)]++;
+			foreach (int count in counts)
+				Assert.Equal(1, count);
 		}
 
 		[Fact]

@@ -289,7 +289,7 @@ namespace _9CardGolf
 			// keep the top discard aside so it stays on the discard pile
 			int topCardBack;
 			int topCard = myDiscardPile.GetNextCard(out topCardBack);
-			for (int ct = 1; ct < lastCt; ct++)
+			for (int ct = 0; ct < lastCt; ct++)
 			{
 				int cardBack;
 				int cardForStock = myDiscardPile.GetNextCard(out cardBack);
@@ -883,11 +883,11 @@ namespace _9CardGolf
 				if (moveset.Count == 0)
 				{
 					// The fallback only runs when exactly one slot is still face down. It offers
-					// the first face-up slot in row-major order, with score 1, and only when the
-					// visible points plus the new card stay under 4.
+					// that face-down slot, with score 1, and only when the visible points plus
+					// the new card stay under 4.
 					if (GetUpturnedCardCount() == 8)
 					{
-						// find the faceup card
+						// find the facedown card
 						int faceupRow = -1;
 						int faceupCol = -1;
 						bool foundCard = false;
@@ -895,7 +895,7 @@ namespace _9CardGolf
 						{
 							for (int c = 0; c < 3; c++)
 							{
-								if (IsCardFaceUp(r, c))
+								if (!IsCardFaceUp(r, c))
 								{
 									faceupRow = r;
 									faceupCol = c;

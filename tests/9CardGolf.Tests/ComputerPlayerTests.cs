@@ -87,6 +87,15 @@ namespace _9CardGolf.Tests
 					Assert.Equal(0, ((PossiblePlay)plays[0]).row);
 					Assert.Equal(0, ((PossiblePlay)plays[0]).col);
 				}
+				using (GameWindow w = new GameWindow())
+				{
+					// eight cards up, none worth more: the card goes on the last face-down slot
+					int king = C(CardRank.King, CardSuit.Clubs);
+					Board board = Layout(w, king, king, king, king, king, king, king, king, FaceDown);
+					PossiblePlay last = (PossiblePlay)Assert.Single(board.GetComputerSingleCardPlays(C(CardRank.Ace, CardSuit.Hearts)));
+					Assert.Equal(2, last.row);
+					Assert.Equal(2, last.col);
+				}
 			});
 		}
 

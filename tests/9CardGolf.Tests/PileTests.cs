@@ -47,9 +47,9 @@ namespace _9CardGolf.Tests
 						stock = board.GetNbrCardsInStockPile();
 						board.ThrowDiscard(board.TakeNextStockCard(out back), back);
 					}
-					// the reshuffle leaves the top two discards, and the card drawn after it was thrown
-					Assert.Equal(3 * 54 - 18 - 3, board.GetNbrCardsInStockPile());
-					Assert.Equal(3, board.GetNbrCardsInDiscardPile());
+					// the reshuffle leaves the top discard, and the card drawn after it was thrown
+					Assert.Equal(3 * 54 - 18 - 2, board.GetNbrCardsInStockPile());
+					Assert.Equal(2, board.GetNbrCardsInDiscardPile());
 
 					foreach (int count in CountCards(board))
 						Assert.Equal(3, count);

@@ -137,11 +137,10 @@ namespace _9CardGolf {
 				this.lstUserNames.Items.Add( this.strPlayerName );
 			}//if
 
-			// ArrayList(int) only sets capacity, so Count is 0 here and this loop never runs; the
-			// list is filled by cbxAllBacksSame_CheckedChanged instead.
+			// ArrayList(int) only sets capacity, so the list starts empty and takes one back per deck.
 			arrCardBacks = new System.Collections.ArrayList( numberCardDecks );
-			for( int i = 0; i < arrCardBacks.Count; i++ ) {
-				arrCardBacks[ i ] = ( int ) cardBack;
+			for( int i = 0; i < numberCardDecks; i++ ) {
+				arrCardBacks.Add( ( int ) cardBack );
 			}//for
 			
 			// Runs last so that the in-progress lock wins over any enabling done earlier in this
@@ -390,13 +389,14 @@ namespace _9CardGolf {
 			CardChooserFrm cardChooser = new CardChooserFrm( this.installDir );
 
 			cardChooser.ShowDialog();
-			// cardBack changes only if the chooser was not cancelled; the chooser is not disposed
-			// here.
+			// cardBack changes only if the chooser was not cancelled; the chooser is disposed once
+			// read.
 			if (!cardChooser.IsCanceled) {
 				this.cardBack = cardChooser.newBack;
 				Control c = ( Control ) sender;
 				c.Parent.Invalidate( true );  // tells forms to perform scheduled paints of sub windows.
 			}//if
+			cardChooser.Dispose();
 		}//btnChangeCardBack_Click()
 
 		private void btnResetAll_Click(object sender, System.EventArgs e) {

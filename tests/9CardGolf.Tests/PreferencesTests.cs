@@ -24,7 +24,10 @@ namespace _9CardGolf.Tests
 				GameWindow w = new GameWindow();
 				try
 				{
-					EditPreferences(w, f => { f.numberCardDecks = 5; f.DialogResult = DialogResult.OK; });
+					ArrayList backs = null;
+					EditPreferences(w, f => { backs = f.arrCardBacks; f.numberCardDecks = 5; f.DialogResult = DialogResult.OK; });
+					// the opened dialog holds a back for each of the 3 decks
+					Assert.Equal(new object[] { 57, 57, 57 }, backs.ToArray());
 					Assert.Equal(5, w.Options.nbrDecks);
 					Assert.Equal(5, w.Options.arrCardBacks.Count);
 

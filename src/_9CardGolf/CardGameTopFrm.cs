@@ -175,6 +175,9 @@ namespace _9CardGolf
                 Microsoft.Win32.RegistryKey app = company.OpenSubKey(APP_NAME);
 
                 installDir = (string)app.GetValue("InstallDir");
+                app.Close();
+                company.Close();
+                software.Close();
             }
             catch (Exception ex)
             {
@@ -204,7 +207,7 @@ namespace _9CardGolf
 		}
         /// <summary>
         /// Loads Options.xml if it exists and otherwise creates and writes default options. A
-        /// corrupt file shows a message and asks the application to exit.
+        /// corrupt file shows a message and ends the program.
         /// </summary>
         private void initOptions(string dirSpec, ref Options newOptions, out String newFileSpec)
         {
@@ -222,17 +225,19 @@ namespace _9CardGolf
                 try
                 {
                     // read options file from disk
-                    FileStream fs = File.Open(FileSpec, FileMode.Open, FileAccess.Read);
-                    SoapFormatter f = new SoapFormatter();
-                    newOptions = (Options)f.Deserialize(fs);
-                    fs.Close();
+                    using (FileStream fs = File.Open(FileSpec, FileMode.Open, FileAccess.Read))
+                    {
+                        SoapFormatter f = new SoapFormatter();
+                        newOptions = (Options)f.Deserialize(fs);
+                    }
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message + "\n\nTO fix: simply remove options.xml and rerun game.\n\n\toptions.xml is located at:\n" + FileSpec,
                                     "ERROR reloading Game Options",
                                     MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                    Application.Exit();
+                    // the message loop has not started yet, so Application.Exit would not end it
+                    Environment.Exit(1);
                 }
             }
             else
@@ -254,7 +259,7 @@ namespace _9CardGolf
  
         /// <summary>
         /// Loads Scores.xml if it exists and otherwise creates an empty history and writes it. A
-        /// corrupt file only shows a message.
+        /// corrupt file shows a message, and play goes on with an empty history.
         /// </summary>
         private void initGameHistory(string dirSpec, ref GameScoreList newGameHistory, out String newFileSpec)
         {
@@ -270,17 +275,20 @@ namespace _9CardGolf
                 try
                 {
                     // read scores file from disk
-                    FileStream fs = File.Open(FileSpec, FileMode.Open, FileAccess.Read);
-                    SoapFormatter f = new SoapFormatter();
+                    using (FileStream fs = File.Open(FileSpec, FileMode.Open, FileAccess.Read))
+                    {
+                        SoapFormatter f = new SoapFormatter();
 
-                    newGameHistory = (GameScoreList)f.Deserialize(fs);
-                    fs.Close();
+                        newGameHistory = (GameScoreList)f.Deserialize(fs);
+                    }
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message + "\n\nTo fix: simply remove Scores.xml and rerun game.\n\n\tScores.xml is located at:\n" + FileSpec,
                                     "ERROR Reloading Game Scores",
                                     MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    // play goes on with an empty history, which the next finished game saves
+                    newGameHistory = new GameScoreList();
                 }
             }
             else

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Runtime.Serialization.Formatters.Soap;
+using System.Windows.Forms;
 using Xunit;
 
 namespace _9CardGolf.Tests
@@ -33,6 +34,32 @@ namespace _9CardGolf.Tests
 				{
 					Assert.Equal("Zed", GameWindow.Get<Options>(again, "options").strUserName);
 					Assert.Single(GameWindow.Get<GameScoreList>(again, "gameHistory").games);
+				}
+			});
+		}
+
+		[Fact]
+		public void ACorruptScoresFileIsReportedAndTheNextGameIsKeptAfresh()
+		{
+			Ui.Run(() =>
+			{
+				GameWindow w = new GameWindow();
+				try
+				{
+					File.WriteAllText(Path.Combine(w.AppDataDir, "Scores.xml"), "not scores");
+					string shown = null;
+					using (new DialogAnswers(f => { shown = f.Text; f.DialogResult = DialogResult.OK; }))
+						w = w.Restart();
+					Assert.Equal("ERROR Reloading Game Scores", shown);
+
+					w.NewGame(1);
+					w.PlayHand();
+					using (GameWindow again = w.Restart())
+						Assert.Single(GameWindow.Get<GameScoreList>(again.Form, "gameHistory").games);
+				}
+				finally
+				{
+					w.Dispose();
 				}
 			});
 		}

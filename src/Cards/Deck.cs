@@ -47,9 +47,8 @@ namespace Cards
 		/// <summary>create a set of decks to play from</summary> 
 		public Deck(int nbrDecks, DeckType deckType, DeckSize deckSize, ArrayList arrCardBackSet)
 		{
-			arrCardBackList = new ArrayList();
-			// Keeps the caller's list rather than the one just created. Shuffle reads entries 0 to
-			// NumberOfDecks - 1 of it, so it needs at least that many int entries.
+			// Keeps the caller's list. Shuffle reads entries 0 to NumberOfDecks - 1 of it, so it
+			// needs at least that many int entries.
 			arrCardBackList = arrCardBackSet;
 			this.isShuffled = false;
 
@@ -212,7 +211,7 @@ namespace Cards
 						tmpCards[i] = newIdx;
 						// The back is chosen by how many copies of that value remain, so the
 						// copies of one value each take a different entry of arrCardBackList.
-						tmpCardBacks[i] = (int)this.arrCardBackList[tmpNumCardAvailable[newIdx] - 1];;
+						tmpCardBacks[i] = (int)this.arrCardBackList[tmpNumCardAvailable[newIdx] - 1];
 						--tmpNumCardAvailable[newIdx];
 						++i;
 					}

@@ -30,7 +30,7 @@ namespace _9CardGolf
 		private Cards.Deck myDiscardPile;
 		private CardGameTopFrm myGame;
 		private Options glbOptions;
-		private bool inGame { get; set; }
+		private bool inGame;
 		private bool usingDiscard;
 		public bool UsingDiscard
 		{
@@ -258,9 +258,7 @@ namespace _9CardGolf
 			Debug.Assert(cardIndex >= 0 && cardIndex <= 53);
 			Debug.Assert(cardBack >= 0 && cardBack <= 2);
 
-			int ret = myDiscardPile.DiscardCard(cardIndex, cardBack);
-
-			return ret;
+			return myDiscardPile.DiscardCard(cardIndex, cardBack);
 		}
 		/// <summary>
 		/// The stock is topped up before the draw, so it holds at least the limit's worth of cards
@@ -316,33 +314,28 @@ namespace _9CardGolf
 		}
 		public ArrayList GetComputerSingleCardPlays(int cardToPlay)
 		{
-			ArrayList ret = myComputerPlayerLayout.GetSingleCardPlays(cardToPlay);
-			return ret;
+			return myComputerPlayerLayout.GetSingleCardPlays(cardToPlay);
 		}
 
 		public ArrayList GetComputerMatchingPlays(int cardToPlay)
 		{
-			ArrayList ret = myComputerPlayerLayout.GetMatchingPlays(cardToPlay);
-			return ret;
+			return myComputerPlayerLayout.GetMatchingPlays(cardToPlay);
 		}
 		public ArrayList GetComputerNonMatchingPlays(int cardToPlay, int faceDownCt, int currentScore)
 		{
-			ArrayList ret = myComputerPlayerLayout.GetNonMatchingPlays(cardToPlay, faceDownCt, currentScore);
-			return ret;
+			return myComputerPlayerLayout.GetNonMatchingPlays(cardToPlay, faceDownCt, currentScore);
 		}
 		public int GetCompPlayerCard(int row, int col)
 		{
 			Debug.Assert(row >= 0 && row <= 2 && col >= 0 && col <= 2);
-			int cardIndex = myComputerPlayerLayout.GetCard(row, col);
-			return cardIndex;
+			return myComputerPlayerLayout.GetCard(row, col);
 		}
 		#endregion
 		#region Human Player Actions
 		public int GetHumanPlayerCard(int row, int col)
 		{
 			Debug.Assert(row >= 0 && row <= 2 && col >= 0 && col <= 2);
-			int cardIndex = myHumanPlayerLayout.GetCard(row, col);
-			return cardIndex;
+			return myHumanPlayerLayout.GetCard(row, col);
 		}
 		public int GetHumanUpturnedCardCount()
 		{
@@ -754,7 +747,6 @@ namespace _9CardGolf
 				{
 					for (int col = 0; col < 3; col++)
 					{
-						cardBack = 0;
 						int cardIndex = RemoveCard(row, col, out cardBack);
 						// relocate card from layout to discard pile
 						discardPile.DiscardCard(cardIndex, cardBack);
@@ -888,8 +880,8 @@ namespace _9CardGolf
 					if (GetUpturnedCardCount() == 8)
 					{
 						// find the facedown card
-						int faceupRow = -1;
-						int faceupCol = -1;
+						int faceDownRow = -1;
+						int faceDownCol = -1;
 						bool foundCard = false;
 						for (int r = 0; r < 3; r++)
 						{
@@ -897,8 +889,8 @@ namespace _9CardGolf
 							{
 								if (!IsCardFaceUp(r, c))
 								{
-									faceupRow = r;
-									faceupCol = c;
+									faceDownRow = r;
+									faceDownCol = c;
 									foundCard = true;
 									break;
 								}
@@ -909,7 +901,7 @@ namespace _9CardGolf
 
 						if (GetLayoutPoints() + GetCardValue(cardToPlay) < 4)
 						{
-							moveset.Add(new PossiblePlay(faceupRow, faceupCol, false, -1));
+							moveset.Add(new PossiblePlay(faceDownRow, faceDownCol, false, -1));
 							((PossiblePlay)moveset[moveset.Count - 1]).Score = 1;
 						}
 					}

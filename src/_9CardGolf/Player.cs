@@ -152,8 +152,7 @@ namespace _9CardGolf
 
 			// show board to user
 			cardText = Card.ToCardName(cardToPlay);
-			string origStatusMsg = myGame.CurrGameStatusMsg;
-			myGame.CurrGameStatusMsg = origStatusMsg + ", Discards " + cardText;
+			myGame.CurrGameStatusMsg += ", Discards " + cardText;
 			logMsg = ">> Discard " + cardText;	// show play at terminal
 			logMsg = "";		// add blank line
 			myGame.Refresh();
@@ -213,10 +212,10 @@ namespace _9CardGolf
 			{
 				int countUpturnedCards = myBoard.GetCompPlayerUpturnedCardCount();
 
-				const int MIN_FOLK_GAME_SIZE = 9;
+				const int LAYOUT_SIZE = 9;
 
 				// if robot will have less then the minimum cards remaining, get rid of it
-				int maxPlaysRemaining = MIN_FOLK_GAME_SIZE - countUpturnedCards;
+				int maxPlaysRemaining = LAYOUT_SIZE - countUpturnedCards;
 				// For example, with 7 cards upturned, 9-7=2 remain and the card is placed.
 				if (maxPlaysRemaining > 1)
 				{
@@ -273,9 +272,9 @@ namespace _9CardGolf
 			int row = ((PossiblePlay)arrPlayList[0]).row;
 			int col = ((PossiblePlay)arrPlayList[0]).col;
 
-			int t;
-			myBoard.TurnedCard = myBoard.RemoveCompPlayerCard(row, col, out t);
-			myBoard.TurnedCardBack = t;
+			int turnedCardBack;
+			myBoard.TurnedCard = myBoard.RemoveCompPlayerCard(row, col, out turnedCardBack);
+			myBoard.TurnedCardBack = turnedCardBack;
 
 			// takes time to turn over card & show user
 			statusMsg = "Computer turns up " + Card.ToCardName(myBoard.TurnedCard);
@@ -330,7 +329,7 @@ namespace _9CardGolf
 		/// <returns></returns>
 		private int placeNonMatchingCard(int cardToPlay, int cardToPlayBack, out int discardBack, bool isUsingDiscard)
 		{
-			// 9 is the layout size, the same as MIN_FOLK_GAME_SIZE in wantToPlayUnmatchedCard.
+			// 9 is the layout size, the same as LAYOUT_SIZE in wantToPlayUnmatchedCard.
 			int maxPlaysRemaining = 9 - myBoard.GetCompPlayerUpturnedCardCount();
 			int compPoints = myBoard.GetComputerPoints();
 			ArrayList arrPlayList = myBoard.GetComputerNonMatchingPlays(cardToPlay, maxPlaysRemaining, compPoints);
@@ -349,9 +348,9 @@ namespace _9CardGolf
 
 			int retVal = -1;
 
-			int t;
-			myBoard.TurnedCard = myBoard.RemoveCompPlayerCard(row, col, out t);
-			myBoard.TurnedCardBack = t;
+			int turnedCardBack;
+			myBoard.TurnedCard = myBoard.RemoveCompPlayerCard(row, col, out turnedCardBack);
+			myBoard.TurnedCardBack = turnedCardBack;
 			statusMsg = "Computer turns up " + Card.ToCardName(myBoard.TurnedCard);
 			logMsg = "Turned up " + Card.ToCardName(myBoard.TurnedCard);
 

@@ -8,7 +8,6 @@ using Cards;
 
 namespace _9CardGolf
 {
-	// ─────────────────────────────────────────────────────────────────────────────────
 	public class CardGameTopFrm : Form
 	{
 		private MainMenu mainMenu;
@@ -1427,18 +1426,16 @@ namespace _9CardGolf
 
                 Point pt = new Point();
 
-                // These match offsetX and offsetY. Cards sit on an 80 by 100 grid, so the card at
-                // row 1, col 2 is drawn at (169, 106).
-                int originX = 9, originY = 6;
-
+                // Cards sit on a cardWidth by cardHeight grid from offsetX and offsetY, so the
+                // card at row 1, col 2 is drawn at (169, 106).
                 for (int row = 0; row < 3; row++)
                 {
                     for (int col = 0; col < 3; col++)
                     {
                         int card = myBoard.GetHumanPlayerCard(row, col);
 
-                        pt.X = (originX + (col * 80));
-                        pt.Y = (originY + (row * 100));
+                        pt.X = offsetX + col * cardWidth;
+                        pt.Y = offsetY + row * cardHeight;
                         // -1 is a face-down card, drawn with the chosen back. -2 is an empty slot,
                         // left undrawn so the vacated position shows during a swap.
                         if (card == -1)
@@ -1475,15 +1472,13 @@ namespace _9CardGolf
 
                 Point pt = new Point();
 
-                int originX = 9, originY = 6;
-
                 for (int row = 0; row < 3; row++)
                 {
                     for (int col = 0; col < 3; col++)
                     {
                         int card = myBoard.GetCompPlayerCard(row, col);
-                        pt.X = originX + col * 80;
-                        pt.Y = originY + row * 100;
+                        pt.X = offsetX + col * cardWidth;
+                        pt.Y = offsetY + row * cardHeight;
 
                         if (card == -1)
                         {
@@ -1505,7 +1500,6 @@ namespace _9CardGolf
                 cardLibrary.End();
             }
         }
-        // ─────────────────────────────────────────────────────────────────────────────
         private void panelCardInPlay_Paint(object sender, PaintEventArgs e)
         {
             // Nothing is drawn while no card is carried (-1).
@@ -1518,10 +1512,8 @@ namespace _9CardGolf
             {
 
                 Point pt     = new Point();
-                int   posX   = 5;
-                int   posY   = 3;
-                pt.X         = posX;
-                pt.Y         = posY;
+                pt.X         = 5;
+                pt.Y         = 3;
 
                 if (selectedCard != -1)
                 {
@@ -1548,10 +1540,8 @@ namespace _9CardGolf
             {
 
                 Point pt = new Point();
-                int posX = 5;
-                int posY = 3;
-                pt.X = posX;
-                pt.Y = posY;
+                pt.X = 5;
+                pt.Y = 3;
 
                 if (turnedCard != -1)
                 {
@@ -1567,7 +1557,6 @@ namespace _9CardGolf
                 cardLibrary.End();
             }
         }
-        // ─────────────────────────────────────────────────────────────────────────────
         private Cards.Deck.DeckType getDeckTypeFromPilesCoord(int x, int y)
         {
             Cards.Deck.DeckType deckType = Deck.DeckType.TYPE_UNKNOWN;
@@ -1621,16 +1610,15 @@ namespace _9CardGolf
                     try
                     {
                         Point pt = new Point();
-                        Color bgColor = Color.White;
-                
+
                         int card;
                         // A stock value of -1 means the stock is empty, shown as a blank card.
                         card = myBoard.LookAtStockCard();
-                        pt.X = 5;
-                        pt.Y = 24;
+                        pt.X = stockOffsetX;
+                        pt.Y = stockOffsetY;
                         if (card == -1)
                         {
-                            cardLibrary.DrawEmptyCard(pt, bgColor);
+                            cardLibrary.DrawEmptyCard(pt, Color.White);
                         }
                         else
                         {
@@ -1639,8 +1627,8 @@ namespace _9CardGolf
 
                         // paint discard cards
                         card = myBoard.LookAtDiscard();
-                        pt.X = 5;
-                        pt.Y = 124;
+                        pt.X = discardOffsetX;
+                        pt.Y = discardOffsetY;
                         // An empty discard pile (-1) draws nothing.
                         if (card != -1)
                         {

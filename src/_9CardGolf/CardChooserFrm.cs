@@ -175,13 +175,13 @@ namespace _9CardGolf
 				switch (index)
 				{
 					case 53:
-						index = 70;		// the value of the first CardBack
+						index = (int)CardBack.BicRed;		// the first CardBack drawn
 						break;
 					case 54:
-						index = 69;		// the value of the second CardBack
+						index = (int)CardBack.BicBlue;		// the second CardBack drawn
 						break;
 					case 66:
-						index = 54;		// the value of the Weave1 CardBack
+						index = (int)CardBack.Weave1;
 						break;
 				}
 				newBack = (CardBack)index;

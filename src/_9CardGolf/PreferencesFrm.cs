@@ -8,8 +8,8 @@ namespace _9CardGolf {
 
 	public partial class PreferencesFrm : System.Windows.Forms.Form {
 
-	    private const int cardOffsetX = 3;
-		private const int cardOffsetY = 5;
+	    private const int cardOffsetX = 5;
+		private const int cardOffsetY = 3;
 
 		#region Properties
 
@@ -85,7 +85,7 @@ namespace _9CardGolf {
 
 		public int numberCardDecks {
 			get { return( int ) this.nudNbrDecks.Value; }
-			set { this.nudNbrDecks.Value = ( decimal ) value; }
+			set { this.nudNbrDecks.Value = value; }
 		}
 		#endregion
 
@@ -299,7 +299,7 @@ namespace _9CardGolf {
 			// fails.
 			cardLibrary.Begin( gc );
 			try {
-				cardLibrary.DrawCardBack( new Point( 5,3 ), cardBack );
+				cardLibrary.DrawCardBack( new Point( cardOffsetX, cardOffsetY ), cardBack );
 			} catch( Exception x ) {
 				Console.WriteLine( x.StackTrace );
 			} finally {
